@@ -187,6 +187,8 @@ public class A12KeysSounderScr : MonoBehaviour {
         ScrUp();
 
 		audio.volume=0;
+		// A new note starts a fresh attack, also when it replaces one that had passed its peak.
+		peak = false;
 		if (transform.parent.parent.audio != null) {
 			audio.time = transform.parent.parent.audio.time;
 		}

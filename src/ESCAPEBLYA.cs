@@ -46,12 +46,12 @@ public class ESCAPEBLYA : MonoBehaviour {
 			GLOBAL_VARIABLES.AllWindowTrue = true;
 			// Sets onceEvent together with buttonToAllElemPressed so each collider shows itself
 			// exactly once in its Update.
-			GameObject.Find("MixerPanelCollider").GetComponent<BackToElementWindow>().buttonToAllElemPressed=true;
-			GameObject.Find("MixerPanelCollider").GetComponent<BackToElementWindow>().onceEvent = true;
-			GameObject.Find("PianoPanelCollider").GetComponent<BackToElementWindow>().buttonToAllElemPressed=true;
-			GameObject.Find("PianoPanelCollider").GetComponent<BackToElementWindow>().onceEvent = true;
-			GameObject.Find("DMCollider").GetComponent<BackToElementWindow>().buttonToAllElemPressed=true;
-			GameObject.Find("DMCollider").GetComponent<BackToElementWindow>().onceEvent = true;
+			GameObject.Find("MixerPanelCollider").GetComponent<ESCAPESUKA>().buttonToAllElemPressed=true;
+			GameObject.Find("MixerPanelCollider").GetComponent<ESCAPESUKA>().onceEvent = true;
+			GameObject.Find("PianoPanelCollider").GetComponent<ESCAPESUKA>().buttonToAllElemPressed=true;
+			GameObject.Find("PianoPanelCollider").GetComponent<ESCAPESUKA>().onceEvent = true;
+			GameObject.Find("DMCollider").GetComponent<ESCAPESUKA>().buttonToAllElemPressed=true;
+			GameObject.Find("DMCollider").GetComponent<ESCAPESUKA>().onceEvent = true;
 			// Panels and cables are made fully opaque again, undoing the hiding done when one
 			// element was opened.
 			GameObject.Find("PianoBackground").GetComponent<UISprite>().color = new Vector4(1f,1f,1f,1f);

@@ -58,9 +58,10 @@ public class ESCAPESUKA : MonoBehaviour {
 				ESCAPEBLYA.block = true;
 			}
 
-			else
+			else if (ESCAPEBLYA.block == false)
 			{Application.Quit();
 				Debug.Log ("Exit");
+				ESCAPEBLYA.block = true;
 			}
 		}
 		if(Input.GetKeyUp(KeyCode.Escape))
