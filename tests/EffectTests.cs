@@ -26,7 +26,9 @@ public class EffectTests : HostTest
 		float[] tail = Peaks("audio Output 1");
 		Assert.True(tail[1] > 0.02f && tail[10] < tail[1] / 4 && tail[10] > 0, string.Join(" ", tail));
 
-		Run("set Output EffectRack.rev_decay 0");
+		Run("set Output EffectRack.rev_mix 0");
+		Assert.Equal(0, Peaks("audio Output 0.2")[2]);
+		Run("set Output EffectRack.rev_mix 0.5", "set Output EffectRack.rev_decay 0");
 		float[] dry = Peaks("audio Output 0.5");
 		Assert.Equal(0.5f, dry[0], 3);
 		Assert.All(dry.Skip(1), p => Assert.Equal(0, p));
