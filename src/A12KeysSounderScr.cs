@@ -106,10 +106,7 @@ public class A12KeysSounderScr : MonoBehaviour {
 					tempVal = GameObject.Find ("Line Anchor5").transform.FindChild ("VerticalSliderB").transform.FindChild ("VerticalSliderB_button").transform.FindChild ("Pitch").GetComponent<UIFader> ().value;
 					audio.pitch = tempVal + 0.5f;
 					tempVal = GameObject.Find ("Line Anchor5").transform.FindChild ("VerticalSliderB").transform.FindChild ("VerticalSliderB_button").transform.FindChild ("Pan").GetComponent<UIFader> ().value;
-					tempVal = -1.0f * tempVal;
-					// Pan is flipped and doubled here, so fader 0 gives +1 and fader 1 gives -1,
-					// unlike the attack branch above.
-					audio.pan = (tempVal+0.5f)*2;
+					audio.pan = tempVal - 0.5f;
 
 					//=================================================================================
 					CheckSoloMute();

@@ -26,7 +26,7 @@ public class Compressor : SoundEffect {
 		if(effectEnabled)
 		{
 			if(Level (sample_l, sample_r) > _treshold)
-				k = _attack * k + (1.0f - _attack) * (_treshold + (Level (sample_l,sample_r) - _treshold) * _rate);
+				k = _attack * k + (1.0f - _attack) * (_treshold + (Level (sample_l,sample_r) - _treshold) * _rate) / Level (sample_l,sample_r);
 			else
 				k = _release * k + (1.0f - _release);
 			sample_l = sample_l * (k * _gain);

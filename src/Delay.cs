@@ -55,12 +55,12 @@ public class Delay : SoundEffect {
 		{
 			delayReader = delayWriter - delaySamples;
 			if (delayReader < 0)
-				delayReader += (bufferSize - 1);
+				delayReader += bufferSize;
 			
 			indexCurrent = delayReader;
 			indexPrevious = delayReader - 1;
 			if (indexPrevious < 0)
-				indexPrevious += (bufferSize - 1);
+				indexPrevious += bufferSize;
 			
 			
 			dataCurrent_l = buffer_l[indexCurrent];

@@ -29,14 +29,14 @@ public class UILoadingProgress : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Plays the scale tween in reverse and destroys the object when it ends; go is captured for
-	/// the lambda.
+	/// Plays the scale tween in reverse and destroys the object when it ends, in place of the show
+	/// handler; go is captured for the lambda.
 	/// </summary>
 	void OnCancel()
 	{
 		TweenScale tween=transform.GetComponent<TweenScale>();
 		GameObject go = gameObject;
-		EventDelegate.Add(tween.onFinished,() =>{
+		EventDelegate.Set(tween.onFinished,() =>{
 			Destroy(go);
 		});
 		tween.PlayReverse();

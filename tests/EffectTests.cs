@@ -74,6 +74,8 @@ public class EffectTests : HostTest
 		Assert.Equal(0.0f, compressor.GetCompressionLevel(), 2);
 		Assert.True(Peak(compressor, 100, 0.9f) < 0.6f);
 		Assert.True(compressor.GetCompressionLevel() > 0.3f);
+		// Just above the threshold (0.2) the level is brought down to it, not below.
+		Assert.Equal(0.205f, Peak(new Compressor(), 0, 0.25f), 3);
 	}
 
 	[Fact]

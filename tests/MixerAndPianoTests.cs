@@ -69,7 +69,7 @@ public class MixerAndPianoTests : HostTest
 	public void PianoCableTakesStripFiveTimesMasterAndItsFadersWhereSoloElsewhereAndMuteSilenceIt()
 	{
 		Run("press CableToPiano", "set " + Strip5 + "VerticalSliderB_slider UISlider.value 0.5", "set MasterVolume UISlider.value 0.5",
-			"drag " + Strip5 + "VerticalSliderB_button/Pitch 0 -30", "set PianoVolumeSlider UISlider.value 1");
+			"drag " + Strip5 + "VerticalSliderB_button/Pitch 0 -30", "drag " + Strip5 + "VerticalSliderB_button/Pan 0 30", "set PianoVolumeSlider UISlider.value 1");
 		Run("press Key4");
 		float loudest = 0;
 		for (int frame = 0; frame < 10; frame++, Frame())
@@ -77,6 +77,7 @@ public class MixerAndPianoTests : HostTest
 		// The attack passes 0.5 x 0.5 by at most one step, then releases.
 		Assert.InRange(loudest, 0.25f, 0.34f);
 		Assert.Equal(0.7f, Voice(4).pitch, 4);
+		Assert.Equal(0.3f, Voice(4).pan, 4);
 
 		Run("press Key5", "press Line Anchor4/Solo4");
 		Assert.Equal(0.0f, Voice(5).volume);

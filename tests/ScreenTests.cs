@@ -102,6 +102,7 @@ public class ScreenTests : HostTest
 		Assert.Contains("Loading shown", Log);
 		Run("click Loading/Background", "wait 0.4");
 		Assert.Throws<System.ArgumentException>(() => Host.Find("Loading"));
+		Assert.Equal(1, Log.Split("Loading shown").Length - 1);
 	}
 
 	[Fact]

@@ -66,6 +66,7 @@ public class EventDelegate
 	public EventDelegate(Callback callback) { this.callback = callback; }
 
 	public static void Add(List<EventDelegate> list, Callback callback) { list.Add(new EventDelegate(callback)); }
+	public static void Set(List<EventDelegate> list, Callback callback) { list.Clear(); Add(list, callback); }
 
 	public static void Execute(List<EventDelegate> list)
 	{
