@@ -37,7 +37,7 @@ public class A12KeysSounderScr : MonoBehaviour {
 					PlayClip();
 					new_clip = null;
 				} else {
-					V_vol = (float)V_back / (float)V_back_max;
+					V_vol = (float)V_back / V_back_max;
 				}
 			}	
 			ScrUp();
@@ -144,25 +144,25 @@ public class A12KeysSounderScr : MonoBehaviour {
 	/// </summary>
 	public void CheckSoloMute()
 	{
-		GameObject[] GO_S_B= GameObject.FindGameObjectsWithTag("SoloButtons");
-		GameObject[] Volume_button= GameObject.FindGameObjectsWithTag("Sounder");
-		for( int i =0; i< GO_S_B.Length; i++)
+		GameObject[] soloButtons= GameObject.FindGameObjectsWithTag("SoloButtons");
+		GameObject[] sounders= GameObject.FindGameObjectsWithTag("Sounder");
+		for( int i =0; i< soloButtons.Length; i++)
 		{
-		   if(GO_S_B[i].GetComponent<SoloButton>().soloButtonPressed)
+		   if(soloButtons[i].GetComponent<SoloButton>().soloButtonPressed)
 		   {	if(!lineAnchor5.transform.FindChild("Solo5").gameObject.GetComponent<SoloButton>().soloButtonPressed)
 			   {
-				for(int j=0; j<Volume_button.Length; j++)
+				for(int j=0; j<sounders.Length; j++)
 				{
-					Volume_button[j].audio.volume = 0.0f;
+					sounders[j].audio.volume = 0.0f;
 				}
 			   }
 		   }
 		}
-		GameObject A12Mut = lineAnchor5.transform.FindChild ("Mute5").gameObject;
-		if (A12Mut.GetComponent<MuteButtons> ().muteButtonPressed) {
-				for(int i=0; i<Volume_button.Length; i++)
+		GameObject mute5 = lineAnchor5.transform.FindChild ("Mute5").gameObject;
+		if (mute5.GetComponent<MuteButtons> ().muteButtonPressed) {
+				for(int i=0; i<sounders.Length; i++)
 			{
-				Volume_button[i].audio.volume = 0.0f;
+				sounders[i].audio.volume = 0.0f;
 			}
 		}
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class PitchSliderScript : MonoBehaviour {
 
-	private float savedVolumeValue;
+	private float savedPitchValue;
 	
 	private UISlider MyOwnSlider;
 
@@ -17,11 +17,11 @@ public class PitchSliderScript : MonoBehaviour {
 
 	void Start () {
 		MyOwnSlider = gameObject.GetComponent<UISlider>();
-		savedVolumeValue = MyOwnSlider.value;
+		savedPitchValue = MyOwnSlider.value;
 	}
 	
 	void Update () {
-				if(savedVolumeValue != MyOwnSlider.value)
+				if(savedPitchValue != MyOwnSlider.value)
 				{
 						// Each of the eight "Preset1".."Preset8" objects must exist, or
 						// GameObject.Find returns null and the audio access throws.
@@ -34,7 +34,7 @@ public class PitchSliderScript : MonoBehaviour {
 										// Slider range 0..1 becomes pitch 0.5..1.5, so the default
 										// 0.5 gives normal pitch 1.0.
 										GameObject.Find("Preset" + i).audio.pitch = MyOwnSlider.value + 0.5f;
-										savedVolumeValue = MyOwnSlider.value;
+										savedPitchValue = MyOwnSlider.value;
 								}
 						}
 				}
