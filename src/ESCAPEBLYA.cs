@@ -116,7 +116,6 @@ public class ESCAPEBLYA : MonoBehaviour {
 		
 	{
 
-	float widthTexture = GameObject.Find("BG_texture").GetComponent<UITexture>().width;
 	GO.GetComponent<TweenPosition>().to = new Vector3(0f,-100f, 0f);
 	GO.GetComponent<TweenScale>().enabled = true;
 	GO.GetComponent<TweenPosition>().enabled = true;

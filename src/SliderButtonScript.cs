@@ -1,10 +1,11 @@
 using UnityEngine;
 
+/// <summary>
+/// In mute mode a press toggles mute and the off texture shows while muted or at 0; otherwise a
+/// press resets the slider to V_value.
+/// </summary>
 public class SliderButtonScript : MonoBehaviour {
 
-	/// <summary>
-	/// Swaps the button texture between on and off, either in mute mode or as a reset to V_value.
-	/// </summary>
 	private Texture Tex_on;
 	private Texture Tex_off;
 	private Texture Tex_new;

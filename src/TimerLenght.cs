@@ -17,7 +17,7 @@ public class TimerLenght : MonoBehaviour {
 		
 		if(startTimer == true)
 		{
-			timeToNextNote += 1 * Time.deltaTime;
+			timeToNextNote += Time.deltaTime;
 		} else {
 			Init();
 		}
