@@ -25,8 +25,9 @@ public class Compressor : SoundEffect {
 	public override void NextSample(ref float sample_l, ref float sample_r) {
 		if(effectEnabled)
 		{
-			if(Level (sample_l, sample_r) > _treshold)
-				k = _attack * k + (1.0f - _attack) * (_treshold + (Level (sample_l,sample_r) - _treshold) * _rate) / Level (sample_l,sample_r);
+			float level = Level (sample_l, sample_r);
+			if(level > _treshold)
+				k = _attack * k + (1.0f - _attack) * (_treshold + (level - _treshold) * _rate) / level;
 			else
 				k = _release * k + (1.0f - _release);
 			sample_l = sample_l * (k * _gain);
